@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Level10 : MonoBehaviour {
+	
+	public GUITexture levelUpTexture;
+	public GameObject player;
+	public Camera cam;
+	void Update () {
+		// Checked every frame; the counter is zeroed at once so the panel is shown only once per
+		// five kills.
+		if(Bullet.killedMultipleBeers==5)
+		 {
+			Bullet.killedMultipleBeers = 0;	
+			player.SetActive(false);	
+			cam.enabled = true;	
+			levelUpTexture.enabled = true;  // show level up texture.	
+		 }
+	}
+}
