@@ -145,7 +145,7 @@ public class levelManager : MonoBehaviour {
 	/// <summary>
 	/// Refreshes the tracker. When the level's target is met, it pays coins, saves the next level
 	/// as unlocked and schedules the win. The reward is 30 per level number, so level 1 pays 30 and
-	/// level 12 pays 360. Level 14 pays 390, the same as level 13.
+	/// level 12 pays 360.
 	/// </summary>
 	public void gameConditionCheck()
 	{
@@ -532,7 +532,7 @@ public class levelManager : MonoBehaviour {
 			{
 				int coins = PlayerPrefs.GetInt("coins");
 				
-				PlayerPrefs.SetInt("coins",coins+390);
+				PlayerPrefs.SetInt("coins",coins+420);
 				
 				PlayerPrefs.Save();
 

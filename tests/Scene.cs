@@ -39,4 +39,53 @@ public abstract class Scene
 	protected static string Loaded() { return Host.scenes[Application.loadedLevel].Key; }
 
 	protected static void Send(string target, string message, object value = null) { GameObject.Find(target).SendMessage(message, value); }
+
+	/// <summary>A level's objects: the UI camera with controlManager and levelManager, the player with its gun, a bullet prefab.</summary>
+	protected static levelManager Level(int number)
+	{
+		GameObject ui = Make("UICamera", "MainCamera");
+		controlManager control = ui.AddComponent<controlManager>();
+		control.pauseMenu = Make("pause", active: false);
+		control.objectiveScreen = Make("objective", active: false);
+		control.gameoverScreen = Make("gameover", active: false);
+		control.gamewinScreen = Make("gamewin", active: false);
+		control.gameOverText = Add<tk2dSprite>("resultText");
+		levelManager level = ui.AddComponent<levelManager>();
+		level.currentLevel = number;
+		level.timeObject = Make("timer");
+		level.minText = Add<tk2dTextMesh>("min");
+		level.secText = Add<tk2dTextMesh>("sec");
+		level.remainingAnimalTracker = Add<tk2dTextMesh>("tracker");
+		GameObject bullet = Make("bullet");
+		bullet.AddComponent<Bullet>();
+		Host.Asset(bullet);
+		GameObject player = Make("Player1", "Player1");
+		player.AddComponent<Collider>();
+		playerManager gun = player.AddComponent<playerManager>();
+		gun.bullet = bullet;
+		gun.scope = Make("scope", active: false);
+		gun.guns = new[] { Make("gun1"), Make("gun2"), Make("gun3"), Make("gun4"), Make("gun5") };
+		return level;
+	}
+
+	protected static levelManager PlayLevel(int number, Action animals = null)
+	{
+		levelManager level = null;
+		Play("BRILALIN " + number, () =>
+		{
+			level = Level(number);
+			if (animals != null) animals();
+		});
+		return level;
+	}
+
+	protected static GameObject Animal(string name, string tag, float x, float z)
+	{
+		GameObject animal = Make(name, tag, x: x, z: z);
+		animal.AddComponent<Collider>();
+		animal.AddComponent<Animation>();
+		return animal;
+	}
+
+	protected static string Tracker() { return GameObject.Find("tracker").GetComponent<tk2dTextMesh>().text; }
 }
