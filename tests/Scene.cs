@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -65,6 +66,14 @@ public abstract class Scene
 		gun.bullet = bullet;
 		gun.scope = Make("scope", active: false);
 		gun.guns = new[] { Make("gun1"), Make("gun2"), Make("gun3"), Make("gun4"), Make("gun5") };
+		Add<Camera>("watchCam").enabled = false;
+		foreach (string name in new[] { "levelUp", "gameOverTex", "replayBtn", "lvlBtn" })
+		{
+			GameObject panel = Make(name);
+			panel.transform.position = new Vector3(0.5f, 1.5f, 0);
+			panel.AddComponent<GUITexture>().enabled = false;
+			if (name.EndsWith("Btn")) panel.AddComponent<LevelUpFailButtons>().enabled = false;
+		}
 		return level;
 	}
 
@@ -85,6 +94,28 @@ public abstract class Scene
 		animal.AddComponent<Collider>();
 		animal.AddComponent<Animation>();
 		return animal;
+	}
+
+	/// <summary>An animal with its collider, animation and, with a speed, its agent; its script wired by Wire.</summary>
+	protected static T Beast<T>(string name, string tag, float x, float z, float speed = 0) where T : MonoBehaviour, new()
+	{
+		GameObject go = Animal(name, tag, x, z);
+		if (speed > 0) go.AddComponent<NavMeshAgent>().speed = speed;
+		return Wire<T>(go);
+	}
+
+	/// <summary>Adds the script wired as its level wires it: the panel textures, the player as target, the watching camera.</summary>
+	protected static T Wire<T>(GameObject go) where T : MonoBehaviour, new()
+	{
+		T script = go.AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields())
+		{
+			if (f.FieldType == typeof(GUITexture)) f.SetValue(script, GameObject.Find(f.Name.Contains("Up") ? "levelUp" : "gameOverTex").guiTexture);
+			if (f.Name == "player") f.SetValue(script, GameObject.Find("Player1"));
+			if (f.Name == "target") f.SetValue(script, GameObject.Find("Player1").transform);
+			if (f.Name == "cam") f.SetValue(script, GameObject.Find("watchCam").GetComponent<Camera>());
+		}
+		return script;
 	}
 
 	protected static string Tracker() { return GameObject.Find("tracker").GetComponent<tk2dTextMesh>().text; }
