@@ -16,6 +16,7 @@ public abstract class Scene
 		StagTarget.deadAnimals = 0;
 		Bullet.killedMultipleBeers = 0;
 		UnityAndroid.MobilecoreAndroid.asked.Clear();
+		Graphics.blits.Clear();
 	}
 
 	protected static GameObject Make(string name, string tag = "Untagged", bool active = true, float x = 0, float z = 0)
