@@ -115,6 +115,7 @@ public class levelManager : MonoBehaviour {
 			{
 				secText.text = "0"+Mathf.RoundToInt(secFloat).ToString();;
 			}
+			minText.text = minInt.ToString();
 			
 			
 			// This holds for as long as the rounded time reads 0:00, which is the last half

@@ -65,13 +65,17 @@ public class LevelTests : Scene
 	public void TheTimerLosesAtZeroAndLeftShiftSwitchesSpeed()
 	{
 		levelManager level = PlayLevel(3);
-		level.minInt = 0;
+		level.minInt = 1;
 		level.secFloat = 2;
 		Send("UICamera", "closeObjective");
 		Host.Seconds(1);
+		Assert.Equal("1", level.minText.text);
 		Assert.Equal("01", level.secText.text);
+		Host.Seconds(2);
+		Assert.Equal("0", level.minText.text);
+		Assert.Equal("59", level.secText.text);
 		Assert.Null(GameObject.Find("gameover"));
-		Host.Seconds(1);
+		Host.Seconds(59);
 		Assert.NotNull(GameObject.Find("gameover"));
 		Assert.Equal("level failed", GameObject.Find("resultText").GetComponent<tk2dSprite>().spriteName);
 
