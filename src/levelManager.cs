@@ -87,8 +87,8 @@ public class levelManager : MonoBehaviour {
 		}
 		
 		
-		// The countdown stops once gameWinTrigger has run, so a timeout cannot follow a decided
-		// win.
+		// The countdown stops once a win is scheduled or the time has run out, so a timeout cannot
+		// follow a met target.
 		if(timeObject.active && !levelDecisionPending)
 		{
 		
@@ -118,13 +118,15 @@ public class levelManager : MonoBehaviour {
 			minText.text = minInt.ToString();
 			
 			
-			// This holds for as long as the rounded time reads 0:00, which is the last half
-			// second. gameLose can therefore be sent on several frames.
+			// This holds once the rounded time reads 0:00, in the last half second. gameLose is sent
+			// once, and the level is decided, so a later hit cannot win it.
 			if(minInt == 0 && Mathf.RoundToInt(secFloat) == 0)
 			{
 				// SendMessage reaches every component on this GameObject. A receiver for gameLose
 				// must sit here, or Unity logs an error.
 				this.gameObject.SendMessage( "gameLose" );
+				
+				levelDecisionPending = true;
 			}
 		}
 	}	
@@ -136,7 +138,7 @@ public class levelManager : MonoBehaviour {
 	{
 		this.gameObject.SendMessage( "gameWin" );
 		
-		// Set only after gameWin is sent, and it freezes the countdown from then on.
+		// Already set when the win was scheduled, which froze the countdown.
 		levelDecisionPending  = true;
 		
 		mMobilecoreAndroid.ShowOfferwall();
@@ -146,11 +148,16 @@ public class levelManager : MonoBehaviour {
 	/// <summary>
 	/// Refreshes the tracker. When the level's target is met, it pays coins, saves the next level
 	/// as unlocked and schedules the win. The reward is 30 per level number, so level 1 pays 30 and
-	/// level 12 pays 360.
+	/// level 12 pays 360. Once the level is decided, by a win or a timeout, it does nothing.
 	/// </summary>
 	public void gameConditionCheck()
 	{
 		Debug.Log("boooo111");
+		
+		if(levelDecisionPending)
+		{
+			return;
+		}
 		
 		if(currentLevel == 1)
 		{
@@ -185,6 +192,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -215,6 +223,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -243,6 +252,7 @@ public class levelManager : MonoBehaviour {
 				
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -271,6 +281,7 @@ public class levelManager : MonoBehaviour {
 				
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -301,6 +312,7 @@ public class levelManager : MonoBehaviour {
 				
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -327,6 +339,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -352,6 +365,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -379,6 +393,7 @@ public class levelManager : MonoBehaviour {
 				
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -409,6 +424,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -439,6 +455,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -465,6 +482,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -475,8 +493,8 @@ public class levelManager : MonoBehaviour {
 			
 			remainingAnimalTracker.text = bearHitCount.ToString()+"/10";
 			
-			// Levels 12 to 14 use >=, so every later check at or above the target pays and
-			// schedules the win again.
+			// Levels 12 to 14 use >=. The levelDecisionPending check above keeps a later check at
+			// or above the target from paying and scheduling the win again.
 			if(bearHitCount >= 10)
 			{
 				int coins = PlayerPrefs.GetInt("coins");
@@ -493,6 +511,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -519,6 +538,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}
@@ -545,6 +565,7 @@ public class levelManager : MonoBehaviour {
 				PlayerPrefs.Save();
 				
 				
+				levelDecisionPending = true;
 				Invoke("gameWinTrigger",1f);
 			}
 		}

@@ -59,6 +59,9 @@ public class LevelTests : Scene
 		level.SendMessage("bearHit", "bear");
 		Assert.Equal(420, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockedLvl15"));
+		level.SendMessage("bearHit", "bear");
+		level.SendMessage("deerHit", "deer");
+		Assert.Equal(420, PlayerPrefs.GetInt("coins"));
 	}
 
 	[Fact]
@@ -78,6 +81,18 @@ public class LevelTests : Scene
 		Host.Seconds(59);
 		Assert.NotNull(GameObject.Find("gameover"));
 		Assert.Equal("level failed", GameObject.Find("resultText").GetComponent<tk2dSprite>().spriteName);
+		level.deerHitCount = 4;
+		level.SendMessage("deerHit", "deer");
+		Assert.Equal(0, PlayerPrefs.GetInt("coins"));
+
+		level = PlayLevel(12);
+		level.secFloat = 1.2f;
+		Send("UICamera", "closeObjective");
+		level.bearHitCount = 9;
+		level.SendMessage("bearHit", "bear");
+		Host.Seconds(1);
+		Assert.NotNull(GameObject.Find("gamewin"));
+		Assert.Null(GameObject.Find("gameover"));
 
 		PlayLevel(1);
 		Assert.Null(GameObject.Find("timer"));
