@@ -25,9 +25,10 @@ public class AloneLion : MonoBehaviour
 	
 	void OnTriggerEnter (Collider other){		
 		print("hello");
-		// onceShowed is never set true here, so every trigger entry starts another coroutine.
+		// Only the first trigger entry starts the coroutine.
 		if(!onceShowed)
 		{
+			onceShowed = true;
 			StartCoroutine(wait());
 		}
 		

@@ -53,12 +53,13 @@ public class Bear : MonoBehaviour {
 	public void animPlay()
 	{
 		animation.Play("4LegsDeath");
+		navComponent.enabled = false;
 		// Being killed shows the level-up panel directly, with no kill count.
 		levelUpTexture.enabled = true;
 		if(!onceShowed)
 		{
-		}
 	StartCoroutine(wait());
+		}
 		Bullet.killedMultipleBeers = 0;
 	}
 	

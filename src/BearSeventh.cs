@@ -59,6 +59,7 @@ public class BearSeventh : MonoBehaviour
 	public void animPlay ()
 	{
 		animation.Play ("4LegsDeath");
+		navComponent.enabled = false;
 		totalkilled++;
 	}
 

@@ -44,7 +44,7 @@ public class InsaneLevel : MonoBehaviour {
 	{
 		
 		// Animals with other names play no attack but still end the round after 2 seconds.
-		if(other.collider.tag =="Player1")
+		if(other.collider.tag =="Player1" && bitingOncePlayed == false)
 		{
 			if (this.gameObject.name == "BEAR")
 			animation.Play("2LegsBiteAttack");
@@ -58,7 +58,7 @@ public class InsaneLevel : MonoBehaviour {
 			animation.Play("2HitAttack");
 
 			bitingOncePlayed = true;
-			// Each entry schedules another gameOver, since bitingOncePlayed is not checked.
+			// Only the first entry schedules gameOver.
 			Invoke("gameOver",2);
 		}
 	}
@@ -75,6 +75,8 @@ public class InsaneLevel : MonoBehaviour {
 			animation.Play("2LegsDeath");
 			else if(this.gameObject.name == "LION" || this.gameObject.name == "ELEPHANT" || this.gameObject.name == "BOAR" || this.gameObject.name == "RHINOCEROS")
 			animation.Play("death");
+		if (navComponent != null)
+			navComponent.enabled = false;
 
 		print(Bullet.killedMultipleBeers);
 	}

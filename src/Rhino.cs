@@ -44,7 +44,7 @@ public class Rhino : MonoBehaviour {
 		// bitingOncePlayed stops repeated entries from scheduling gameLose again.
 		if(other.collider.tag =="Player1" && bitingOncePlayed == false)
 		{
-			animation.Play("2LegsBiteAttack");
+			animation.Play("2HitAttack");
 			bitingOncePlayed = true;
 			navComponent.enabled = false;	
 			Invoke("attackedByLion",2);			
@@ -58,6 +58,7 @@ public class Rhino : MonoBehaviour {
 	public void animPlay()
 	{
 		animation.Play("death");
+		navComponent.enabled = false;
 	}
 	
 	void Update () {

@@ -29,7 +29,7 @@ public class AnimalTests : Scene
 		{
 			Make("StagTarget", z: 100);
 			Beast<DeerSixth>("STAG", "Untagged", 10, 50);
-			Beast<Bear>("BEAR", "bear", -10, 50);
+			Beast<Bear>("BEAR", "bear", -10, 50, 5);
 		});
 		GameObject bear = GameObject.Find("BEAR");
 		Send("UICamera", "closeObjective");
@@ -42,6 +42,7 @@ public class AnimalTests : Scene
 		Assert.Equal(1.5f, GameObject.Find("levelUp").transform.position.y);
 		Host.Seconds(0.2f);
 		Assert.Null(GameObject.Find("Player1"));
+		Assert.Equal(-10, bear.transform.position.x);
 		Assert.True(GameObject.Find("watchCam").GetComponent<Camera>().enabled);
 		Host.Step(101);
 		Assert.True(GameObject.Find("levelUp").transform.position.y < 0.52f);
@@ -103,7 +104,7 @@ public class AnimalTests : Scene
 		Assert.True(Texture("levelUp").enabled);
 		Send("UICamera", "closeObjective");
 		Host.Seconds(2);
-		Assert.Contains("2LegsBiteAttack", GameObject.Find("RHINOCEROS").animation.played);
+		Assert.Contains("2HitAttack", GameObject.Find("RHINOCEROS").animation.played);
 		Assert.Null(GameObject.Find("gameover"));
 		Host.Seconds(2);
 		Assert.NotNull(GameObject.Find("gameover"));
@@ -168,16 +169,26 @@ public class AnimalTests : Scene
 	}
 
 	[Fact]
-	public void AnInsaneLevelBoarAttacksByItsNameAndLosesTwoSecondsLater()
+	public void AnInsaneLevelBoarAttacksByItsNameAndLosesLaterWhileShotAnimalsStop()
 	{
-		PlayLevel(14, () => Beast<InsaneLevel>("BOAR", "Untagged", 0, 10, 10));
+		PlayLevel(14, () =>
+		{
+			Beast<InsaneLevel>("BOAR", "Untagged", 0, 10, 10);
+			Beast<InsaneLevel>("LION", "Untagged", 10, 40, 10);
+			Beast<Rhino>("RHINOCEROS", "Untagged", -10, 40, 10);
+			Beast<BearSeventh>("BEAR", "bear", 20, 40, 10);
+		});
 		Send("UICamera", "closeObjective");
 		Host.Seconds(1);
-		Send("BOAR", "animPlay");
+		foreach (string name in new[] { "BOAR", "LION", "RHINOCEROS", "BEAR" }) Send(name, "animPlay");
 		Assert.Equal(new[] { "attack1", "death" }, GameObject.Find("BOAR").animation.played);
+		float lionZ = GameObject.Find("LION").transform.position.z, rhinoZ = GameObject.Find("RHINOCEROS").transform.position.z, bearZ = GameObject.Find("BEAR").transform.position.z;
 		Assert.Null(GameObject.Find("gameover"));
 		Host.Seconds(2);
 		Assert.NotNull(GameObject.Find("gameover"));
+		Assert.Equal(lionZ, GameObject.Find("LION").transform.position.z);
+		Assert.Equal(rhinoZ, GameObject.Find("RHINOCEROS").transform.position.z);
+		Assert.Equal(bearZ, GameObject.Find("BEAR").transform.position.z);
 	}
 
 	[Fact]
