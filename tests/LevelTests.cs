@@ -65,7 +65,7 @@ public class LevelTests : Scene
 	}
 
 	[Fact]
-	public void TheTimerLosesAtZeroAndLeftShiftSwitchesSpeed()
+	public void TheTimerLosesAtZeroUnlessTheTargetIsMetAndLeftShiftSwitchesSpeed()
 	{
 		levelManager level = PlayLevel(3);
 		level.minInt = 1;
