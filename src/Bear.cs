@@ -60,7 +60,7 @@ public class Bear : MonoBehaviour {
 		{
 	StartCoroutine(wait());
 		}
-		Bullet.killedMultipleBeers = 0;
+		Bullet.killedMultipleBears = 0;
 	}
 	
 	

@@ -81,10 +81,10 @@ public class BearSeventh : MonoBehaviour
 		}
 		// Skipped once the game-over texture shows, so a lost round never also shows level-up.
 		// Resetting the count keeps the coroutine from restarting every frame.
-		if ((Bullet.killedMultipleBeers == 3)&&(!GameOverTexture.enabled)) {
+		if ((Bullet.killedMultipleBears == 3)&&(!GameOverTexture.enabled)) {
 			levelUpTexture.enabled = true;
 			StartCoroutine (wait ());
-			Bullet.killedMultipleBeers = 0;
+			Bullet.killedMultipleBears = 0;
 		}
 	}
 }

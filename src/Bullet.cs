@@ -2,12 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// Flies along its forward and hits the first collider in its way. Deer hits are counted in
-/// StagTarget.deadAnimals and bear hits in killedMultipleBeers, and both are reported to the level
+/// StagTarget.deadAnimals and bear hits in killedMultipleBears, and both are reported to the level
 /// manager on the "MainCamera" object.
 /// </summary>
 public class Bullet : MonoBehaviour {
 	
-	public static int killedMultipleBeers;
+	public static int killedMultipleBears;
 	
 	public float speed = 200;
 	
@@ -33,7 +33,7 @@ public class Bullet : MonoBehaviour {
 			
 			if(other == "bear")
 			{
-				killedMultipleBeers++;
+				killedMultipleBears++;
 				
 				GameObject.FindGameObjectWithTag("MainCamera").SendMessage("bearHit", other);
 			}

@@ -56,7 +56,7 @@ public class Elephant : MonoBehaviour {
 			}
 			// Zeroing the shared counter stops the five-kill level-up from firing after the lion
 			// is reached.
-			Bullet.killedMultipleBeers = 0;
+			Bullet.killedMultipleBears = 0;
 		}
 	}
 	
@@ -92,14 +92,14 @@ public class Elephant : MonoBehaviour {
 		}
 		// Counter is zeroed after StartCoroutine in the same frame, so only one coroutine starts
 		// per five kills.
-		if (Bullet.killedMultipleBeers == 5)
+		if (Bullet.killedMultipleBears == 5)
 		{
 			levelUpTexture.enabled = true;
 			if(!onceShowed)
 			{
 			}
 		StartCoroutine(wait());
-			Bullet.killedMultipleBeers = 0;
+			Bullet.killedMultipleBears = 0;
 		}
 	}
 }

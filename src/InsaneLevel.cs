@@ -78,7 +78,7 @@ public class InsaneLevel : MonoBehaviour {
 		if (navComponent != null)
 			navComponent.enabled = false;
 
-		print(Bullet.killedMultipleBeers);
+		print(Bullet.killedMultipleBears);
 	}
 
 	

@@ -8,9 +8,9 @@ public class Level10 : MonoBehaviour {
 	void Update () {
 		// Checked every frame; the counter is zeroed at once so the panel is shown only once per
 		// five kills.
-		if(Bullet.killedMultipleBeers==5)
+		if(Bullet.killedMultipleBears==5)
 		 {
-			Bullet.killedMultipleBeers = 0;	
+			Bullet.killedMultipleBears = 0;	
 			player.SetActive(false);	
 			cam.enabled = true;	
 			levelUpTexture.enabled = true;  // show level up texture.	

@@ -74,9 +74,9 @@ public class Lion : MonoBehaviour {
 	    }
 		
 		// Counter is zeroed in the same frame, so the coroutine starts once per five kills.
-		if (Bullet.killedMultipleBeers == 5)
+		if (Bullet.killedMultipleBears == 5)
 		{
-			Bullet.killedMultipleBeers = 0;
+			Bullet.killedMultipleBears = 0;
 			levelUpTexture.enabled = true;
 			
 			if(!onceShowed)

@@ -79,10 +79,10 @@ public class Rhino : MonoBehaviour {
 		}
 		}
 		// Needs ten kills and no visible game-over texture, so a lost round cannot also level up.
-		if (Bullet.killedMultipleBeers == 10 && GameOverTexture.enabled==false)
+		if (Bullet.killedMultipleBears == 10 && GameOverTexture.enabled==false)
 		{
 			levelUpTexture.enabled = true;
-			Bullet.killedMultipleBeers = 0;
+			Bullet.killedMultipleBears = 0;
 			// onceShowed is set only after the 3 second wait, so later ten-kill streaks in that
 			// gap still start one more.
 			if(!onceShowed){

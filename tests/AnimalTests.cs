@@ -82,13 +82,13 @@ public class AnimalTests : Scene
 	public void KillsLevelUpAtTheirCountAndNotUnderAGameOver()
 	{
 		PlayLevel(7, () => Beast<BearSeventh>("BEAR", "bear", 0, 10, 5));
-		Bullet.killedMultipleBeers = 2;
+		Bullet.killedMultipleBears = 2;
 		Host.Step();
 		Assert.False(Texture("levelUp").enabled);
-		Bullet.killedMultipleBeers = 3;
+		Bullet.killedMultipleBears = 3;
 		Host.Step();
 		Assert.True(Texture("levelUp").enabled);
-		Assert.Equal(0, Bullet.killedMultipleBeers);
+		Assert.Equal(0, Bullet.killedMultipleBears);
 		Send("UICamera", "closeObjective");
 		Host.Seconds(2);
 		Assert.Equal(new[] { "2LegsBiteAttack" }, GameObject.Find("BEAR").animation.played);
@@ -96,7 +96,7 @@ public class AnimalTests : Scene
 
 		PlayLevel(10, () => Beast<Rhino>("RHINOCEROS", "Untagged", 0, 10, 5));
 		Texture("gameOverTex").enabled = true;
-		Bullet.killedMultipleBeers = 10;
+		Bullet.killedMultipleBears = 10;
 		Host.Step();
 		Assert.False(Texture("levelUp").enabled);
 		Texture("gameOverTex").enabled = false;
@@ -110,7 +110,7 @@ public class AnimalTests : Scene
 		Assert.NotNull(GameObject.Find("gameover"));
 
 		PlayLevel(11, () => Wire<Level10>(Make("level10")));
-		Bullet.killedMultipleBeers = 5;
+		Bullet.killedMultipleBears = 5;
 		Host.Step();
 		Assert.True(Texture("levelUp").enabled);
 		Assert.Null(GameObject.Find("Player1"));
@@ -132,7 +132,7 @@ public class AnimalTests : Scene
 		Assert.Null(GameObject.Find("gameover"));
 		Host.Seconds(2);
 		Assert.NotNull(GameObject.Find("gameover"));
-		Bullet.killedMultipleBeers = 5;
+		Bullet.killedMultipleBears = 5;
 		Host.Step();
 		Assert.True(Texture("levelUp").enabled);
 	}

@@ -29,12 +29,12 @@ public class LevelTests : Scene
 		Send("UICamera", "closeObjective");
 		Send("UICamera", "shoot");
 		Host.Step(10);
-		Assert.Equal(1, Bullet.killedMultipleBeers);
+		Assert.Equal(1, Bullet.killedMultipleBears);
 		Assert.Equal("1/3", Tracker());
 		GameObject.Find("Player1").transform.rotation = Quaternion.Euler(0, 90, 0);
 		Send("UICamera", "shoot");
 		Host.Step(20);
-		Assert.Equal(1, Bullet.killedMultipleBeers);
+		Assert.Equal(1, Bullet.killedMultipleBears);
 		Assert.Equal("1/3", Tracker());
 		Assert.Equal(0, StagTarget.deadAnimals);
 		Assert.Equal(0, PlayerPrefs.GetInt("coins"));

@@ -14,7 +14,7 @@ public abstract class Scene
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 		Host.Reset();
 		StagTarget.deadAnimals = 0;
-		Bullet.killedMultipleBeers = 0;
+		Bullet.killedMultipleBears = 0;
 		UnityAndroid.MobilecoreAndroid.asked.Clear();
 		Graphics.blits.Clear();
 	}
