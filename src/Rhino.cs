@@ -47,10 +47,10 @@ public class Rhino : MonoBehaviour {
 			animation.Play("2HitAttack");
 			bitingOncePlayed = true;
 			navComponent.enabled = false;	
-			Invoke("attackedByLion",2);			
+			Invoke("attackedByRhino",2);			
 		}
 	}
-	void attackedByLion()
+	void attackedByRhino()
 	{
 	GameObject.FindGameObjectWithTag("MainCamera").SendMessage("gameLose");	
 	}
