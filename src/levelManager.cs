@@ -113,7 +113,7 @@ public class levelManager : MonoBehaviour {
 			}
 			else
 			{
-				secText.text = "0"+Mathf.RoundToInt(secFloat).ToString();;
+				secText.text = "0"+Mathf.RoundToInt(secFloat).ToString();
 			}
 			minText.text = minInt.ToString();
 			
